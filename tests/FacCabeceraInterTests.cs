@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using SEE_PRISATRO_CARGA_CPES_V2.PRISATRO.WS;
